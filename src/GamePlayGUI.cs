@@ -7,7 +7,7 @@ using UnityScript.Lang;
 [Serializable]
 public class GamePlayGUI : MonoBehaviour
 {
-    public Helicopter_Script HelicopterScript;
+    public HelicopterControlScript HelicopterScript;
 
     public Helicopter_Weapon_Script HelicopterWeaponScript;
 

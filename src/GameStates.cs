@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum GameStates
+{
+    PLAY,
+    PAUSED,
+    FAILED,
+    COMPLETED
+}
