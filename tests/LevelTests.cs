@@ -97,15 +97,15 @@ public class LevelTests : GameTest
     [Fact]
     public void LevelIsNeverLoweredAndOnlyLevelThreeWritesTheMi24Key()
     {
+        Fly("BlackHawk", 2);
+        for (int i = 0; i < 3; i++)
+            Click("GamePlay/DropBombs_Off");
+        Assert.Contains("Level=3", File.ReadAllLines("PlayerPrefs.txt"));
+        Assert.DoesNotContain("MI24_LOCKED_KEY=0", File.ReadAllLines("PlayerPrefs.txt"));
         Fly("BlackHawk", 1, "Level=3");
         for (int i = 0; i < 3; i++)
             Click("GamePlay/DropBombs_Off");
         Assert.Equal(3, PlayerPrefs.GetInt("Level"));
-        Fly("BlackHawk", 2);
-        for (int i = 0; i < 3; i++)
-            Click("GamePlay/DropBombs_Off");
-        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
-        Assert.DoesNotContain("MI24_LOCKED_KEY=0", File.ReadAllLines("PlayerPrefs.txt"));
     }
 
     [Fact]

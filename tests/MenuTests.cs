@@ -25,7 +25,7 @@ public class MenuTests : GameTest
         Assert.NotNull(Item("Total Dollers $250"));
         Assert.NotNull(Item("Total Coins: 40"));
         Host.Execute("frames 24");
-        Assert.True(Item("MainMenu/store_off").rect.y > 562f);
+        Assert.Equal(900f - 338.4f * 0.75f, Item("MainMenu/store_off").rect.y, 1);
         Host.Execute("frames 25");
         Assert.Equal(561.6f, Item("MainMenu/store_off").rect.y, 3);
         Assert.Equal(561.6f, Item("MainMenu/play_off").rect.y, 3);
