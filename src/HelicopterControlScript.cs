@@ -102,11 +102,12 @@ public class HelicopterControlScript : MonoBehaviour
             Time.deltaTime
         );
 
-        // At full slider the target adds -15 degrees of pitch, -350 of yaw and -15 of roll.
+        // At full slider the target adds -15 degrees of pitch, -350 of yaw and -15 of roll to the
+        // current angles.
         TargetRotation = Quaternion.Euler(
-            transform.rotation.x + VSliderValue * -15f,
-            transform.rotation.y + HSliderValue * -350f,
-            transform.rotation.z + HSliderValue * -15f
+            transform.eulerAngles.x + VSliderValue * -15f,
+            transform.eulerAngles.y + HSliderValue * -350f,
+            transform.eulerAngles.z + HSliderValue * -15f
         );
 
         // Turning covers half of the remaining gap per second of time scale, so it eases in rather

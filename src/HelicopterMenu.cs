@@ -427,6 +427,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 			showMainMenu = true;
 			Arr_Helicopters[count].SetActive(false);
 			count = 0;
+			AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
 			storeCheck = false;
 			playCheck = false;
 			moreCheck = false;
@@ -593,7 +594,15 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(DialogBoxRect.width * 0.53f, DialogBoxRect.height * 0.5f, DialogBoxRect.width * 0.2f, DialogBoxRect.width * 0.1f), string.Empty, NoBtnStyle))
 		{
-			// "No" always returns to the main menu, even when Escape was pressed from the store.
+			// "No" always returns to the main menu, even when Escape was pressed from the store. A
+			// locked helicopter left from the store gives way to index 0.
+			if (islocked(count))
+			{
+				Arr_Helicopters[count].SetActive(false);
+				count = 0;
+			}
+			AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
+			storeCheck = false;
 			showMainMenu = true;
 			showExit = false;
 		}

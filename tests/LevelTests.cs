@@ -144,5 +144,10 @@ public class LevelTests : GameTest
         Host.Execute("frames 50");
         Assert.Equal(z + 10f, control.transform.position.z, 0);
         Assert.True(control.transform.rotation.y > 0.01f && control.transform.rotation.z < -0.01f);
+        // The target follows the current angles, so the helicopter keeps turning while a slider is held.
+        Quaternion turned = control.transform.rotation;
+        Host.Execute("frames 500");
+        Quaternion now = control.transform.rotation;
+        Assert.True(System.Math.Abs(turned.x * now.x + turned.y * now.y + turned.z * now.z + turned.w * now.w) < 0.9f);
     }
 }

@@ -139,7 +139,8 @@ public class MenuTests : GameTest
     [Fact]
     public void BackLeavesTheStoreForTheMenuAtTheFirstHelicopter()
     {
-        Launch();
+        Launch("BlackHawk=1");
+        Click("MainMenu/Next_off");
         Host.Execute("touch Stationary 250 50");
         Host.Execute("frames 1");
         Click("MainMenu/Next_off");
@@ -149,6 +150,7 @@ public class MenuTests : GameTest
         Assert.NotNull(Item("MainMenu/store_off"));
         Assert.Null(Item("MainMenu/Prev_off"));
         Assert.Equal(new[] { "Menu", "Gunship" }, Active());
+        Assert.Equal("Gunship", AppLevelData.PlayerHelicopter);
     }
 
     [Fact]

@@ -41,6 +41,19 @@ namespace UnityEngine
         public Vector3 position;
 
         public Quaternion rotation = Quaternion.identity;
+
+        // The rotation as degrees in 0..360 about x, y and z, the angles that Quaternion.Euler takes.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rotation;
+                float x = MathF.Asin(Math.Clamp(2f * (q.w * q.x - q.y * q.z), -1f, 1f));
+                float y = MathF.Atan2(2f * (q.w * q.y + q.x * q.z), 1f - 2f * (q.x * q.x + q.y * q.y));
+                float z = MathF.Atan2(2f * (q.w * q.z + q.x * q.y), 1f - 2f * (q.x * q.x + q.z * q.z));
+                return new Vector3((x * 180f / MathF.PI + 360f) % 360f, (y * 180f / MathF.PI + 360f) % 360f, (z * 180f / MathF.PI + 360f) % 360f);
+            }
+        }
     }
 
     public class GameObject : Object
