@@ -15,7 +15,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 
 	private LTRect SoundBtnRect;
 
-	private UnityEngine.Rect palyRect;
+	private UnityEngine.Rect playRect;
 
 	private UnityEngine.Rect storeRect;
 
@@ -153,7 +153,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		// which aircraft to use.
 		AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
 		PositionsAndTextureLoaded();
-		HelicoterDetails();
+		HelicopterDetails();
 		// Store, More, Play and Sound start off-screen: y at 1.25h, x at 1.4w and x at -0.25w. The
 		// first MainMenu pass tweens them into view.
 		StoreBtnRect = new LTRect(((int)w) * 0.12f, ((int)h) * 1.25f, ((int)w) * 0.28f, ((int)h) * 0.16f);
@@ -165,7 +165,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		// screen, where the tweened buttons end up. With h = 720 it spans about 22 to 130 pixels
 		// up from the bottom.
 		storeRect = new UnityEngine.Rect(((int)w) * 0.14f, ((int)h) * 0.03f, ((int)w) * 0.15f, ((int)h) * 0.15f);
-		palyRect = new UnityEngine.Rect(((int)w) * 0.73f, ((int)h) * 0.03f, ((int)w) * 0.15f, ((int)h) * 0.15f);
+		playRect = new UnityEngine.Rect(((int)w) * 0.73f, ((int)h) * 0.03f, ((int)w) * 0.15f, ((int)h) * 0.15f);
 		storeCheck = false;
 		playCheck = false;
 		moreCheck = false;
@@ -232,7 +232,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 					count = 0;
 					showMainMenu = false;
 				}
-				if (palyRect.Contains(touch.position) && !playCheck)
+				if (playRect.Contains(touch.position) && !playCheck)
 				{
 					playCheck = true;
 					audio.PlayOneShot(ClickSound);
@@ -246,7 +246,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 				{
 					storeCheck = false;
 				}
-				if (palyRect.Contains(touch.position))
+				if (playRect.Contains(touch.position))
 				{
 					playCheck = false;
 				}
@@ -652,7 +652,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		((UnityEngine.GUIStyle)NoBtnStyle).active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/cross_on");
 	}
 
-	public virtual void HelicoterDetails()
+	public virtual void HelicopterDetails()
 	{
 		HelicopterDesc[0, 0] = "Apache";
 		HelicopterDesc[0, 1] = "Apache is a four-blade, twin-engine attack helicopter with tailwheel-type \nlanding gear arrangement.";
