@@ -95,11 +95,11 @@ public class GamePlayGUI : MonoBehaviour
         gameState = GameStates.PLAY;
         ShowAd = false;
         // HelicopterRank decides which extra weapon buttons GamePlayButtons draws.
-        HelicopterRank = (int)RuntimeServices.UnboxInt32(AppLevelData.HelicoptersRank[AppLevelData.PlayerHelicopter]);
+        HelicopterRank = RuntimeServices.UnboxInt32(AppLevelData.HelicoptersRank[AppLevelData.PlayerHelicopter]);
         // The vertical offsets scale with width, not height. At 1280x720 the missile button sits
         // at y = 720 - 320 = 400 and the bomb button at 720 - 217.6 = 502.4, each 72 high.
-        MissileBtnRect = new Rect(w * 0.87f, (float)h - w * 0.25f, w * 0.1f, h * 0.1f);
-        DropBombBtnRect = new Rect(w * 0.87f, (float)h - w * 0.17f, w * 0.1f, h * 0.1f);
+        MissileBtnRect = new Rect(w * 0.87f, h - w * 0.25f, w * 0.1f, h * 0.1f);
+        DropBombBtnRect = new Rect(w * 0.87f, h - w * 0.17f, w * 0.1f, h * 0.1f);
         ForwardBtnStyle.normal.background = (Texture2D)Resources.Load("GamePlay/Forward_Off");
         ForwardBtnStyle.hover.background = (Texture2D)Resources.Load("GamePlay/Forward_On");
         ForwardBtnStyle.active.background = (Texture2D)Resources.Load("GamePlay/Forward_On");
@@ -159,7 +159,7 @@ public class GamePlayGUI : MonoBehaviour
         // The two sides are equal only when TargetObjects.length is 0, so the mission counts as
         // cleared once no targets are left. Because this runs on every OnGUI call, the branch
         // below is written to do its saving only once.
-        if (HelicopterWeaponScript.No_of_Targets == HelicopterWeaponScript.No_of_Targets - (int)HelicopterWeaponScript.TargetObjects.length)
+        if (HelicopterWeaponScript.No_of_Targets == HelicopterWeaponScript.No_of_Targets - HelicopterWeaponScript.TargetObjects.length)
         {
             // The stored "Level" only ever goes up, and it is set to the scene index plus one. For
             // example, clearing scene 3 stores 4; replaying scene 2 afterwards leaves the 4 alone.

@@ -115,7 +115,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		showMainMenu = true;
 		showExit = false;
 		count = 0;
-		((UnityEngine.GUIStyle)TextStyle).fontSize = (int)AppLevelData.GetFontSize(28);
+		TextStyle.fontSize = (int)AppLevelData.GetFontSize(28);
 		// GetInt returns 0 for a missing key, so this block runs only on the first launch. It
 		// seeds every unlock flag (Gunship starts unlocked) and zeroes both currencies.
 		if (UnityEngine.PlayerPrefs.GetInt("FirstStart") == 0)
@@ -135,7 +135,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		// skip them.
 		for (int i = 0; i < 5; i++)
 		{
-			if (UnityEngine.PlayerPrefs.GetInt(((UnityEngine.Object)Arr_Helicopters[i]).name) == 0)
+			if (UnityEngine.PlayerPrefs.GetInt(Arr_Helicopters[i].name) == 0)
 			{
 				LockedArray.Add(i);
 			}
@@ -151,7 +151,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		}
 		// The selection is published through AppLevelData.PlayerHelicopter so the next scene knows
 		// which aircraft to use.
-		AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
+		AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
 		PositionsAndTextureLoaded();
 		HelicopterDetails();
 		// Store, More, Play and Sound start off-screen: y at 1.25h, x at 1.4w and x at -0.25w. The
@@ -298,7 +298,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 			}
 		}
 		// Prev is hidden at index 0.
-		if (count != 0 && UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.05f, ((float)UnityEngine.Screen.height) * 0.4f, ((float)UnityEngine.Screen.width) * 0.1f, ((float)UnityEngine.Screen.height) * 0.2f), string.Empty, PrevGUIStyle))
+		if (count != 0 && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, PrevGUIStyle))
 		{
 			if (count > 0)
 			{
@@ -306,7 +306,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				count = ((int)Arr_Helicopters.Length);
+				count = Arr_Helicopters.Length;
 			}
 			// Keeps stepping down until it reaches an unlocked index, wrapping to 4 below zero.
 			while (islocked(count))
@@ -334,11 +334,11 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
+			AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
 		}
 		// Next is hidden when count equals (total − locked − 1). For example, 5 helicopters with 2
 		// locked hides it at index 2.
-		if (count != Arr_Helicopters.Length - LockedArray.Count - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.85f, ((float)UnityEngine.Screen.height) * 0.4f, ((float)UnityEngine.Screen.width) * 0.1f, ((float)UnityEngine.Screen.height) * 0.2f), string.Empty, NextGUIStyle))
+		if (count != Arr_Helicopters.Length - LockedArray.Count - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, NextGUIStyle))
 		{
 			if (count < 4)
 			{
@@ -373,7 +373,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
+			AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
 		}
 	}
 
@@ -392,25 +392,25 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		// Weapon icons depend on the rank stored in AppLevelData.HelicoptersRank under the
 		// helicopter's name. Boo's EqualityOperator compares the stored object against the int.
 		// Ranks 4 and 5 share one layout. Any other rank draws no icons.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[((UnityEngine.Object)Arr_Helicopters[count]).name], 1))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[Arr_Helicopters[count].name], 1))
 		{
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.71f, ((int)h) * 0.8f, ((int)w) * 0.1f, ((int)h) * 0.15f), RocketsTex);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.82f, ((int)h) * 0.8f, ((int)w) * 0.1f, ((int)h) * 0.15f), GunTex);
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[((UnityEngine.Object)Arr_Helicopters[count]).name], 2))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[Arr_Helicopters[count].name], 2))
 		{
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.655f, ((int)h) * 0.8f, ((int)w) * 0.1f, ((int)h) * 0.15f), DropBombsTex);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.765f, ((int)h) * 0.8f, ((int)w) * 0.1f, ((int)h) * 0.15f), RocketsTex);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.875f, ((int)h) * 0.8f, ((int)w) * 0.1f, ((int)h) * 0.15f), GunTex);
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[((UnityEngine.Object)Arr_Helicopters[count]).name], 3))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[Arr_Helicopters[count].name], 3))
 		{
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.765f, ((int)h) * 0.68f, ((int)w) * 0.1f, ((int)h) * 0.15f), MissilesTex);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.655f, ((int)h) * 0.84f, ((int)w) * 0.1f, ((int)h) * 0.15f), DropBombsTex);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.765f, ((int)h) * 0.84f, ((int)w) * 0.1f, ((int)h) * 0.15f), RocketsTex);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.875f, ((int)h) * 0.84f, ((int)w) * 0.1f, ((int)h) * 0.15f), GunTex);
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[((UnityEngine.Object)Arr_Helicopters[count]).name], 4) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[((UnityEngine.Object)Arr_Helicopters[count]).name], 5))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[Arr_Helicopters[count].name], 4) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AppLevelData.HelicoptersRank[Arr_Helicopters[count].name], 5))
 		{
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.71f, ((int)h) * 0.68f, ((int)w) * 0.1f, ((int)h) * 0.15f), MissilesTex);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((int)w) * 0.82f, ((int)h) * 0.68f, ((int)w) * 0.1f, ((int)h) * 0.15f), BigMissileTex);
@@ -427,7 +427,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 			showMainMenu = true;
 			Arr_Helicopters[count].SetActive(false);
 			count = 0;
-			AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
+			AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
 			storeCheck = false;
 			playCheck = false;
 			moreCheck = false;
@@ -436,47 +436,47 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		UnityEngine.Rect detailsRect = new UnityEngine.Rect(((int)w) * 0.02f, ((int)h) * 0.73f, ((int)w) * 0.62f, ((int)h) * 0.25f);
 		UnityEngine.GUI.BeginGroup(detailsRect);
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((int)0, (int)0, detailsRect.width, detailsRect.height), DetailsBgTex);
-		((UnityEngine.GUIStyle)TextGUIStyle).fontSize = (int)AppLevelData.GetFontSize(33);
-		((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = new UnityEngine.Color(0.03f, 0.74f, 0.01f, 1);
+		TextGUIStyle.fontSize = (int)AppLevelData.GetFontSize(33);
+		TextGUIStyle.normal.textColor = new UnityEngine.Color(0.03f, 0.74f, 0.01f, 1);
 		// Header row (name), drawn green at font size 33. The size and colour are reset on
 		// TextGUIStyle every frame before use.
 		UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.01f, detailsRect.height * 0.07f, detailsRect.width, detailsRect.height), HelicopterDesc[count, 0], TextGUIStyle);
-		((UnityEngine.GUIStyle)TextGUIStyle).fontSize = (int)AppLevelData.GetFontSize(42);
-		((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = UnityEngine.Color.white;
+		TextGUIStyle.fontSize = (int)AppLevelData.GetFontSize(42);
+		TextGUIStyle.normal.textColor = UnityEngine.Color.white;
 		UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.02f, detailsRect.height * 0.21f, detailsRect.width * 0.45f, detailsRect.height), HelicopterDesc[count, 1], TextGUIStyle);
-		((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = new UnityEngine.Color(0.03f, 0.7f, 0.01f, 1);
+		TextGUIStyle.normal.textColor = new UnityEngine.Color(0.03f, 0.7f, 0.01f, 1);
 		// Fixed captions on the left and right columns. Rows 2 and 3 of HelicopterDesc supply the
 		// matching values, aligned by their line breaks.
 		UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.02f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), "Top Speed: \nRange: \nWeight: ", TextGUIStyle);
 		UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.51f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), "Length: \nEngine: \n", TextGUIStyle);
-		((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = UnityEngine.Color.white;
+		TextGUIStyle.normal.textColor = UnityEngine.Color.white;
 		UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.25f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), HelicopterDesc[count, 2], TextGUIStyle);
 		UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.73f, detailsRect.height * 0.5f, detailsRect.width, detailsRect.height), HelicopterDesc[count, 3], TextGUIStyle);
 		// Price rows are drawn only while that item's unlock flag is still 0. The bold fontStyle
 		// set here stays on TextGUIStyle for later frames.
 		if (UnityEngine.PlayerPrefs.GetInt("BlackHawk") == 0 && count == 1)
 		{
-			((UnityEngine.GUIStyle)TextGUIStyle).fontStyle = UnityEngine.FontStyle.Bold;
-			((UnityEngine.GUIStyle)TextGUIStyle).fontSize = (int)AppLevelData.GetFontSize(26);
-			((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
+			TextGUIStyle.fontStyle = UnityEngine.FontStyle.Bold;
+			TextGUIStyle.fontSize = (int)AppLevelData.GetFontSize(26);
+			TextGUIStyle.normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
 			UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", TextGUIStyle);
-			((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = UnityEngine.Color.white;
+			TextGUIStyle.normal.textColor = UnityEngine.Color.white;
 			UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.73f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "$500", TextGUIStyle);
 		}
 		if (UnityEngine.PlayerPrefs.GetInt("Mi24") == 0 && count == 2)
 		{
-			((UnityEngine.GUIStyle)TextGUIStyle).fontStyle = UnityEngine.FontStyle.Bold;
-			((UnityEngine.GUIStyle)TextGUIStyle).fontSize = (int)AppLevelData.GetFontSize(26);
-			((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
+			TextGUIStyle.fontStyle = UnityEngine.FontStyle.Bold;
+			TextGUIStyle.fontSize = (int)AppLevelData.GetFontSize(26);
+			TextGUIStyle.normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
 			UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", TextGUIStyle);
-			((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = UnityEngine.Color.white;
+			TextGUIStyle.normal.textColor = UnityEngine.Color.white;
 			UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.73f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "$1000", TextGUIStyle);
 		}
 		if (UnityEngine.PlayerPrefs.GetInt("Tiger") == 0 && count == 3)
 		{
-			((UnityEngine.GUIStyle)TextGUIStyle).fontStyle = UnityEngine.FontStyle.Bold;
-			((UnityEngine.GUIStyle)TextGUIStyle).fontSize = (int)AppLevelData.GetFontSize(26);
-			((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
+			TextGUIStyle.fontStyle = UnityEngine.FontStyle.Bold;
+			TextGUIStyle.fontSize = (int)AppLevelData.GetFontSize(26);
+			TextGUIStyle.normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
 			UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", TextGUIStyle);
 			// Only the "Share" caption is drawn here. Its return value is ignored, and the unlock
 			// happens through the large button below.
@@ -484,11 +484,11 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.PlayerPrefs.GetInt("F16") == 0 && count == 4)
 		{
-			((UnityEngine.GUIStyle)TextGUIStyle).fontStyle = UnityEngine.FontStyle.Bold;
-			((UnityEngine.GUIStyle)TextGUIStyle).fontSize = (int)AppLevelData.GetFontSize(26);
-			((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
+			TextGUIStyle.fontStyle = UnityEngine.FontStyle.Bold;
+			TextGUIStyle.fontSize = (int)AppLevelData.GetFontSize(26);
+			TextGUIStyle.normal.textColor = new UnityEngine.Color(0.89f, 0.57f, 0.2f);
 			UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.51f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "Price: ", TextGUIStyle);
-			((UnityEngine.GUIStyle)TextGUIStyle).normal.textColor = UnityEngine.Color.white;
+			TextGUIStyle.normal.textColor = UnityEngine.Color.white;
 			UnityEngine.GUI.Label(new UnityEngine.Rect(detailsRect.width * 0.73f, detailsRect.height * 0.75f, detailsRect.width, detailsRect.height), "1000 Coins", TextGUIStyle);
 		}
 		UnityEngine.GUI.EndGroup();
@@ -497,7 +497,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		// stop skipping it. Tapping with too few dollars does nothing.
 		if (UnityEngine.PlayerPrefs.GetInt("BlackHawk") == 0 && count == 1)
 		{
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.4f, ((float)UnityEngine.Screen.height) * 0.35f, ((float)UnityEngine.Screen.width) * 0.18f, ((float)UnityEngine.Screen.height) * 0.26f), string.Empty, LockedTex))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.4f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.18f, UnityEngine.Screen.height * 0.26f), string.Empty, LockedTex))
 			{
 				if (UnityEngine.PlayerPrefs.GetInt("TotalDoller") >= 500)
 				{
@@ -510,7 +510,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		}
 		else if (UnityEngine.PlayerPrefs.GetInt("Mi24") == 0 && count == 2)
 		{
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.4f, ((float)UnityEngine.Screen.height) * 0.35f, ((float)UnityEngine.Screen.width) * 0.18f, ((float)UnityEngine.Screen.height) * 0.26f), string.Empty, LockedTex))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.4f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.18f, UnityEngine.Screen.height * 0.26f), string.Empty, LockedTex))
 			{
 				if (UnityEngine.PlayerPrefs.GetInt("TotalDoller") >= 1000)
 				{
@@ -524,7 +524,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		else if (UnityEngine.PlayerPrefs.GetInt("Tiger") == 0 && count == 3)
 		{
 			// The share unlock sets the flag directly, with no balance check.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.4f, ((float)UnityEngine.Screen.height) * 0.35f, ((float)UnityEngine.Screen.width) * 0.18f, ((float)UnityEngine.Screen.height) * 0.26f), string.Empty, ShareToUnLockedTex))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.4f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.18f, UnityEngine.Screen.height * 0.26f), string.Empty, ShareToUnLockedTex))
 			{
 				UnityEngine.PlayerPrefs.SetInt("Tiger", 1);
 				UnityEngine.PlayerPrefs.Save();
@@ -535,7 +535,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		{
 			// The coin check is part of the button condition, so with under 1000 coins the tap has
 			// no effect.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.4f, ((float)UnityEngine.Screen.height) * 0.35f, ((float)UnityEngine.Screen.width) * 0.18f, ((float)UnityEngine.Screen.height) * 0.26f), string.Empty, LockedTex) && UnityEngine.PlayerPrefs.GetInt("TotalCoins") >= 1000)
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.4f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.18f, UnityEngine.Screen.height * 0.26f), string.Empty, LockedTex) && UnityEngine.PlayerPrefs.GetInt("TotalCoins") >= 1000)
 			{
 				UnityEngine.PlayerPrefs.SetInt("TotalCoins", UnityEngine.PlayerPrefs.GetInt("TotalCoins") - 1000);
 				UnityEngine.PlayerPrefs.SetInt("F16", 1);
@@ -545,7 +545,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		}
 		// Store browsing steps through every index, locked or not, with no wrap. Only the other
 		// helicopters are deactivated here; Update turns on the new current one on the next frame.
-		if (count != 0 && UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.05f, ((float)UnityEngine.Screen.height) * 0.4f, ((float)UnityEngine.Screen.width) * 0.1f, ((float)UnityEngine.Screen.height) * 0.2f), string.Empty, PrevGUIStyle))
+		if (count != 0 && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.05f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, PrevGUIStyle))
 		{
 			if (count > 0)
 			{
@@ -562,7 +562,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 			}
 		}
 		// Next is hidden on the last index, so count never passes Arr_Helicopters.Length − 1.
-		if (count != Arr_Helicopters.Length - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * 0.85f, ((float)UnityEngine.Screen.height) * 0.4f, ((float)UnityEngine.Screen.width) * 0.1f, ((float)UnityEngine.Screen.height) * 0.2f), string.Empty, NextGUIStyle))
+		if (count != Arr_Helicopters.Length - 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.85f, UnityEngine.Screen.height * 0.4f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.2f), string.Empty, NextGUIStyle))
 		{
 			if (count < 4)
 			{
@@ -601,7 +601,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 				Arr_Helicopters[count].SetActive(false);
 				count = 0;
 			}
-			AppLevelData.PlayerHelicopter = ((UnityEngine.Object)Arr_Helicopters[count]).name;
+			AppLevelData.PlayerHelicopter = Arr_Helicopters[count].name;
 			storeCheck = false;
 			showMainMenu = true;
 			showExit = false;
@@ -615,41 +615,41 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void PositionsAndTextureLoaded()
 	{
-		((UnityEngine.GUIStyle)PlayGUIStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/play_off");
-		((UnityEngine.GUIStyle)StoreGUIStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/store_off");
-		((UnityEngine.GUIStyle)SoundGUIStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/sound_on");
-		((UnityEngine.GUIStyle)NextGUIStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Next_off");
-		((UnityEngine.GUIStyle)NextGUIStyle).hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Next_on");
-		((UnityEngine.GUIStyle)NextGUIStyle).active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Next_on");
-		((UnityEngine.GUIStyle)PrevGUIStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Prev_off");
-		((UnityEngine.GUIStyle)PrevGUIStyle).hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Prev_on");
-		((UnityEngine.GUIStyle)PrevGUIStyle).active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Prev_on");
+		PlayGUIStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/play_off");
+		StoreGUIStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/store_off");
+		SoundGUIStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/sound_on");
+		NextGUIStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Next_off");
+		NextGUIStyle.hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Next_on");
+		NextGUIStyle.active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Next_on");
+		PrevGUIStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Prev_off");
+		PrevGUIStyle.hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Prev_on");
+		PrevGUIStyle.active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Prev_on");
 		storeOff = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/store_off");
 		storeOn = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/store_on");
 		playOff = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/play_off");
 		playOn = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/play_on");
-		((UnityEngine.GUIStyle)BackBtnGUIStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("SelectionMenu/back_off");
-		((UnityEngine.GUIStyle)BackBtnGUIStyle).hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("SelectionMenu/back_on");
-		((UnityEngine.GUIStyle)BackBtnGUIStyle).active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("SelectionMenu/back_on");
+		BackBtnGUIStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("SelectionMenu/back_off");
+		BackBtnGUIStyle.hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("SelectionMenu/back_on");
+		BackBtnGUIStyle.active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("SelectionMenu/back_on");
 		MissilesTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/Missils_icon");
 		RocketsTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/BigGun_Icons");
 		GunTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/Gun_Icon");
 		DropBombsTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/DropBombs_icon");
 		BigMissileTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/Big_Missile_Icon");
 		DetailsBgTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/store_dialog");
-		((UnityEngine.GUIStyle)LockedTex).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/Locklarge");
-		((UnityEngine.GUIStyle)ShareToUnLockedTex).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/ShareToUnlock");
+		LockedTex.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/Locklarge");
+		ShareToUnLockedTex.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("StoreMenu/ShareToUnlock");
 		// The dialog is 0.7w by 0.35w, centred on screen. With 1280×720 it is 896×448 at (192,
 		// 136).
 		DialogBoxRect = new UnityEngine.Rect(((int)w) * 0.5f - ((int)w) * 0.35f, ((int)h) * 0.5f - ((int)w) * 0.175f, ((int)w) * 0.7f, ((int)w) * 0.35f);
 		DialogBgTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("GamePlay/dialog_bg");
 		ExitTex = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/Exit_title");
-		((UnityEngine.GUIStyle)YesBtnStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/tick_off");
-		((UnityEngine.GUIStyle)YesBtnStyle).hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/tick_on");
-		((UnityEngine.GUIStyle)YesBtnStyle).active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/tick_on");
-		((UnityEngine.GUIStyle)NoBtnStyle).normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/cross_off");
-		((UnityEngine.GUIStyle)NoBtnStyle).hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/cross_on");
-		((UnityEngine.GUIStyle)NoBtnStyle).active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/cross_on");
+		YesBtnStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/tick_off");
+		YesBtnStyle.hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/tick_on");
+		YesBtnStyle.active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/tick_on");
+		NoBtnStyle.normal.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/cross_off");
+		NoBtnStyle.hover.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/cross_on");
+		NoBtnStyle.active.background = (UnityEngine.Texture2D)UnityEngine.Resources.Load("MainMenu/cross_on");
 	}
 
 	public virtual void HelicopterDetails()
