@@ -1,4 +1,3 @@
-#pragma warning disable 109
 using System;
 using Boo.Lang.Runtime;
 using UnityEngine;

@@ -103,7 +103,7 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 	{
 		// Table of 5 rows by 4 columns, one row per index into Arr_Helicopters: name, description,
 		// top speed/range/weight, and length/engine.
-		HelicopterDesc = (string[,])System.Array.CreateInstance(typeof(string), new int[]{5, 4});
+		HelicopterDesc = new string[5, 4];
 	}
 
 	public virtual void Start()
@@ -211,12 +211,8 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 		// "Total Dollers $250".
 		UnityEngine.GUI.Label(new UnityEngine.Rect(((int)w) * 0.75f, ((int)h) * 0.05f, ((int)w) * 0.2f, ((int)h) * 0.2f), Boo.Lang.Runtime.RuntimeServices.op_Addition("Total Dollers $", UnityEngine.PlayerPrefs.GetInt("TotalDoller")), TextStyle);
 		UnityEngine.GUI.Label(new UnityEngine.Rect(((int)w) * 0.75f, ((int)h) * 0.1f, ((int)w) * 0.2f, ((int)h) * 0.2f), Boo.Lang.Runtime.RuntimeServices.op_Addition("Total Coins: ", UnityEngine.PlayerPrefs.GetInt("TotalCoins")), TextStyle);
-		UnityEngine.Touch touch;
-		UnityEngine.Touch[] touches = UnityEngine.Input.touches;
-		int touchIndex;
-		for (touchIndex = 0; touchIndex < touches.Length; touchIndex++)
+		foreach (UnityEngine.Touch touch in UnityEngine.Input.touches)
 		{
-			touch = touches[touchIndex];
 			// Store and Play react to a held (Stationary) touch, not a tap. The check flags keep
 			// the action from repeating on every frame the finger stays down. A touch Ended inside
 			// the same rect clears the flag. The flags also choose the pressed texture drawn
@@ -250,7 +246,6 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 				{
 					playCheck = false;
 				}
-				continue;
 			}
 		}
 		if (!storeCheck)
@@ -682,6 +677,6 @@ public class HelicopterMenu : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual bool islocked(int index)
 	{
-		return LockedArray.Contains(index) ? true : false;
+		return LockedArray.Contains(index);
 	}
 }
